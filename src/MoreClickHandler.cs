@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class MoreClickHandler : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// Empty handler; clicks on this object do nothing.
+	/// </summary>
+	void OnMouseDown(){
+
+	}
+}
