@@ -9,7 +9,8 @@ public class AudioPlayer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	// Play is called every frame, which restarts the clip each time.
-	transform.audio.Play();
+	// Play only when the clip is not already playing, so it plays through instead of restarting.
+	if(!transform.audio.isPlaying)
+		transform.audio.Play();
 	}
 }

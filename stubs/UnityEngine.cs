@@ -122,8 +122,9 @@ namespace UnityEngine {
 	/// Plays nothing: it records what it was asked to play.
 	public class AudioSource : Behaviour {
 		public int plays;
+		public bool isPlaying;
 		public AudioClip oneShot;
-		public void Play () => plays++;
+		public void Play () { plays++; isPlaying = true; }
 		public void PlayOneShot (AudioClip clip) => oneShot = clip;
 	}
 
