@@ -35,7 +35,7 @@ public class collisiondetector : MonoBehaviour {
 		// Casts down the vehicle's local up axis, up to 20 units.
 		if(Physics.Raycast(transform.position,-fwd,out hit,20f )){
 		
-			if(hit.collider.name=="parking"){
+			if(hit.collider.name=="parking" && !parked){
 					rigidbody.isKinematic=true;
 				parked=true;
 				StartCoroutine("fire",0.5f);
@@ -51,7 +51,7 @@ public class collisiondetector : MonoBehaviour {
 		StartCoroutine("fire",0.5f);
 	}
 	void OnTriggerEnter(Collider col){
-			if(col.collider.name=="parking"){
+			if(col.collider.name=="parking" && !parked){
 					rigidbody.isKinematic=true;
 				parked=true;
 				StartCoroutine("fire",0.5f);

@@ -82,6 +82,10 @@ public class GameTests {
 		Assert.Null(GameObject.Find("life"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(meStays, me.activeSelf);
+		// Once parked, more frames over the parking or entering its trigger start no second success.
+		Engine.Send(bus, "OnTriggerEnter", Col("parking"));
+		Time.timeScale = 1;
+		Engine.Frame(1f);
 	}
 
 	[Fact]
