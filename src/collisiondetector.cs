@@ -43,7 +43,7 @@ public class collisiondetector : MonoBehaviour {
 			}
 	}
 	IEnumerator Delay(float t)
-	{			((rotationexcavator)GetComponent("rotationexcavator")).enabled=false;
+	{			GetComponent<rotationexcavator>().enabled=false;
 		
 		yield return new WaitForSeconds(t);
 		GameObject.Find("Parking2").SetActive(false);

@@ -7,7 +7,7 @@ public class planetexture : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	((GameObject)transform.gameObject).renderer.material.mainTexture = PlanetTexture;
+	transform.gameObject.renderer.material.mainTexture = PlanetTexture;
 	}
 	
 	// Update is called once per frame

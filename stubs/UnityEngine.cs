@@ -93,7 +93,6 @@ namespace UnityEngine {
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Collider collider => GetComponent<Collider>();
 		public T GetComponent<T> () => gameObject.GetComponent<T>();
-		public Component GetComponent (string type) => gameObject.components.Find(c => c.GetType().Name == type);
 	}
 	public class Behaviour : Component { public bool enabled = true; }
 	public class Transform : Component {
