@@ -130,7 +130,7 @@ public class collisiondetector : MonoBehaviour {
 		yield return new WaitForSeconds(1.0f);
 		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 		if(Application.loadedLevel==12){
-			GameObject.FindWithTag("me").gameObject.SetActive(false);
+			GameObject.FindWithTag("me").SetActive(false);
 		}
 		// Setting the pause flag also stops the level countdown.
 		TimeController.isGamePaused=true;
