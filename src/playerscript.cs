@@ -29,10 +29,10 @@ public class playerscript : MonoBehaviour {
 		
 		// front raycast
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
-		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
+		Debug.DrawRay(transform.position+frontoffSets, forward, Color.red);
 		
 		// Hits beyond 1.0 unit are ignored; the drawn ray has the same unit length.
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, out hit, 1.0f)){
+		if(Physics.Raycast(transform.position+frontoffSets, forward, out hit, 1.0f)){
          	
 			if(hit.collider.tag == "fail")
 			{
@@ -46,9 +46,9 @@ public class playerscript : MonoBehaviour {
 		//back raycast 
 		
 		Vector3 back = transform.TransformDirection(Vector3.back);
-		Debug.DrawRay(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), back, Color.red);
+		Debug.DrawRay(transform.position+backoffSets, back, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), back, out backhit, 1.0f)){
+		if(Physics.Raycast(transform.position+backoffSets, back, out backhit, 1.0f)){
          	
 			if(backhit.collider.tag == "fail")
 			{
@@ -61,9 +61,9 @@ public class playerscript : MonoBehaviour {
 		// left raycast
 		
 		Vector3 lefta = transform.TransformDirection(Vector3.left);
-		Debug.DrawRay(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), lefta, Color.red);
+		Debug.DrawRay(transform.position+leftoffSets, lefta, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), lefta, out lefthit, 1.0f)){
+		if(Physics.Raycast(transform.position+leftoffSets, lefta, out lefthit, 1.0f)){
          	
 			if(lefthit.collider.tag == "fail")
 			{
@@ -75,10 +75,10 @@ public class playerscript : MonoBehaviour {
 		
 		// rite raycast
 		Vector3 rite = transform.TransformDirection(Vector3.right);
-		Debug.DrawRay(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, Color.red);
+		Debug.DrawRay(transform.position+riteoffSets, rite, Color.red);
 		
 		// Only this right-side ray logs non-fail hits.
-		if(Physics.Raycast(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, out ritehit, 1.0f)){
+		if(Physics.Raycast(transform.position+riteoffSets, rite, out ritehit, 1.0f)){
          	
 			if(ritehit.collider.tag == "fail")
 			{
