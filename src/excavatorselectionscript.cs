@@ -51,7 +51,7 @@ public class excavatorselectionscript : MonoBehaviour {
 			
 			if(hit.collider.gameObject==left){
 				
-				Debug.Log("left click" +bus +""  );
+				Debug.Log("left click"+bus);
 				
 				// Left steps up and right steps down, keeping exnumber within 1..2.
 				if(exnumber<2)
@@ -61,7 +61,7 @@ public class excavatorselectionscript : MonoBehaviour {
 			
 			 if(hit.collider.gameObject==right && exnumber>1){
 			
-			Debug.Log("rite click"+bus +""  );
+			Debug.Log("rite click"+bus);
 				exnumber--;
 			}
 			 if(hit.collider.name=="select"){

@@ -86,7 +86,7 @@ public class playerscript : MonoBehaviour {
 			
 			}
 			else
-			Debug.Log (""+"hit");
+			Debug.Log ("hit");
 			
 		}
 		
