@@ -31,9 +31,9 @@ public class collisiondetector : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 fwd=transform.TransformDirection(Vector3.up);
+		Vector3 up=transform.TransformDirection(Vector3.up);
 		// Casts down the vehicle's local up axis, up to 20 units.
-		if(Physics.Raycast(transform.position,-fwd,out hit,20f )){
+		if(Physics.Raycast(transform.position,-up,out hit,20f )){
 		
 			if(hit.collider.name=="parking" && !parked){
 					rigidbody.isKinematic=true;
