@@ -60,10 +60,10 @@ public class playerscript : MonoBehaviour {
 		
 		// left raycast
 		
-		Vector3 lefta = transform.TransformDirection(Vector3.left);
-		Debug.DrawRay(transform.position+leftoffSets, lefta, Color.red);
+		Vector3 left = transform.TransformDirection(Vector3.left);
+		Debug.DrawRay(transform.position+leftoffSets, left, Color.red);
 		
-		if(Physics.Raycast(transform.position+leftoffSets, lefta, out lefthit, 1.0f)){
+		if(Physics.Raycast(transform.position+leftoffSets, left, out lefthit, 1.0f)){
          	
 			if(lefthit.collider.tag == "fail")
 			{
