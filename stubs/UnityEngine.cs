@@ -71,7 +71,6 @@ namespace UnityEngine {
 		public List<Component> components = new List<Component>();
 		public Transform transform;
 		public GameObject (string name) { this.name = name; transform = AddComponent<Transform>(); Engine.objects.Add(this); }
-		public GameObject gameObject => this;
 		public Camera camera => GetComponent<Camera>();
 		public Renderer renderer => GetComponent<Renderer>();
 		public void SetActive (bool value) => activeSelf = value;
